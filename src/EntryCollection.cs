@@ -51,6 +51,19 @@ namespace FileArchive
         /// </summary>
         internal static object GetEncodingByCode(int codePage) { return System.Text.Encoding.GetEncoding(codePage); }
 
+        private readonly Dictionary<string, CallBridge> pageIndex = new Dictionary<string, CallBridge>();
+        internal void Add(CallBridge entry) => pageIndex.Add((String)NameComparer.GetNameOf(entry), entry);
+        public IEnumerator<CallBridge> GetEnumerator() => new ItemEnumerator(0) { Source = this };
+        IEnumerator IEnumerable.GetEnumerator() => GetEnumerator();
+        internal static object tQvXOqc9Zk(object first, object second, object third) => String.Concat(first, second, third);
+
+        // Each stands for the base constructor call of the nested class that passes itself in;
+        // object's constructor does nothing, so these do nothing either.
+        private static void yImhAg5oT9PCLGKPMkb(object instance) { }
+        private static void tL5K025iUjvyKFsc2oa(object instance) { }
+        private static void IsXM4958f7ZdkjLv27X(object instance) { }
+        private static void MVyKhp5cuKQQyn1WqXn(object instance) { }
+
         private sealed partial class LookupState
         {
             public LookupState() {

@@ -1,0 +1,8 @@
+namespace s6rwFhbVOOKNHFaP5ew
+{
+    internal interface IBitReader
+    {
+        uint he();
+        object Z9E();
+    }
+}

@@ -1,0 +1,8 @@
+namespace ysa0A9AdFXeaZ1UlqXV
+{
+    internal enum ItemSorter
+    {
+        Ascending,
+        Descending
+    }
+}
