@@ -56,6 +56,25 @@ namespace FileArchive
         public IEnumerator<CallBridge> GetEnumerator() => new ItemEnumerator(0) { Source = this };
         IEnumerator IEnumerable.GetEnumerator() => GetEnumerator();
         internal static object tQvXOqc9Zk(object first, object second, object third) => String.Concat(first, second, third);
+        private readonly List<LookupState> lookupStates = new List<LookupState>();
+
+        internal List<CallBridge> SortedByName(StringComparison comparison)
+        {
+            List<CallBridge> entries = new List<CallBridge>(pageIndex.Values);
+            entries.Sort(new NameComparer { ComparisonMode = comparison }.Compare);
+            return entries;
+        }
+
+        internal LookupState Lookup(object target)
+        {
+            LookupState state = lookupStates.Find(new KeyMatcher { Target = target }.Matches);
+            if (state == null)
+            {
+                state = new LookupState { Key = KeyMatcher.GetKey(target), Names = new List<string>(), Tags = new List<string>(), Aliases = new List<string>() };
+                lookupStates.Add(state);
+            }
+            return state;
+        }
 
         // Each stands for the base constructor call of the nested class that passes itself in;
         // object's constructor does nothing, so these do nothing either.
@@ -64,7 +83,7 @@ namespace FileArchive
         private static void IsXM4958f7ZdkjLv27X(object instance) { }
         private static void MVyKhp5cuKQQyn1WqXn(object instance) { }
 
-        private sealed partial class LookupState
+        internal sealed partial class LookupState
         {
             public LookupState() {
                 InitializeHelpers();

@@ -4,6 +4,8 @@ using System.Collections.Generic;
 using System.IO;
 using DelegateBridge;
 using FileArchive;
+using kSBmHJAh3RopHvQ1YCP;
+using O7ieRJZpYsIOu6hJbDV;
 using Xunit;
 using ysa0A9AdFXeaZ1UlqXV;
 
@@ -56,6 +58,25 @@ namespace FileArchive.Tests
             EntryCollection.SortBy(entry, ItemSorter.Descending);
             Assert.Equal(new[] { "b", "a" }, (IEnumerable)EntryCollection.GetValue(entry));
             Assert.Equal(2, EntryCollection.CountItems(EntryCollection.GetValue(entry)));
+        }
+
+        [Fact]
+        public void SortsByNameUnderTheGivenComparison()
+        {
+            EntryCollection entries = new EntryCollection();
+            entries.Add(new CallBridge("a"));
+            entries.Add(new CallBridge("B"));
+            Assert.Equal("B", entries.SortedByName(StringComparison.Ordinal)[0].jZ8DohwWvl());
+            Assert.Equal("a", entries.SortedByName(StringComparison.OrdinalIgnoreCase)[0].jZ8DohwWvl());
+        }
+
+        [Fact]
+        public void LookupKeepsOneStatePerKey()
+        {
+            EntryCollection entries = new EntryCollection();
+            entries.Lookup(new yN6xXjAiblHub8wMroY(new KeyToken(".txt"))).Names.Add("a.txt");
+            Assert.Equal(new[] { "a.txt" }, entries.Lookup(new yN6xXjAiblHub8wMroY(new KeyToken(".txt"))).Names);
+            Assert.Empty(entries.Lookup(new yN6xXjAiblHub8wMroY(new KeyToken(".md"))).Names);
         }
     }
 }
