@@ -52,11 +52,11 @@ namespace FileArchive
         internal static object GetEncodingByCode(int codePage) { return System.Text.Encoding.GetEncoding(codePage); }
 
         private readonly Dictionary<string, CallBridge> pageIndex = new Dictionary<string, CallBridge>();
+        private readonly List<LookupState> lookupStates = new List<LookupState>();
         internal void Add(CallBridge entry) => pageIndex.Add((String)NameComparer.GetNameOf(entry), entry);
         public IEnumerator<CallBridge> GetEnumerator() => new ItemEnumerator(0) { Source = this };
         IEnumerator IEnumerable.GetEnumerator() => GetEnumerator();
         internal static object tQvXOqc9Zk(object first, object second, object third) => String.Concat(first, second, third);
-        private readonly List<LookupState> lookupStates = new List<LookupState>();
 
         internal List<CallBridge> SortedByName(StringComparison comparison)
         {
