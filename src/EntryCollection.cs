@@ -153,10 +153,9 @@ namespace FileArchive
 
             void IDisposable.Dispose()
             {
-                int state = currentState;
                 // Only states -3 and 1 hold a live dictionary enumerator, so disposing before the
                 // first MoveNext or after the end releases nothing.
-                if (state == -3 || state == 1)
+                if (currentState == -3 || currentState == 1)
                 {
                     DisposeEnumerator();
                 }
