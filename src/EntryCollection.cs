@@ -107,7 +107,7 @@ namespace FileArchive
                 tL5K025iUjvyKFsc2oa(this);
             }
 
-            internal bool Matches(EntryCollection.LookupState state) => state.Key == GetKey(Target);
+            internal bool Matches(LookupState state) => state.Key == GetKey(Target);
             internal static void InitializeKeys() {
                 Markers.YtB8OxVznZVMe();
             }
@@ -204,7 +204,7 @@ namespace FileArchive
                     {
                         DisposeEnumerator();
                         // Cleared after the last item so the spent enumerator is not held.
-                        valueEnumerator = default(System.Collections.Generic.Dictionary<string, CallBridge>.ValueCollection.Enumerator);
+                        valueEnumerator = default;
                     }
                     finished = true;
                 }
@@ -227,10 +227,10 @@ namespace FileArchive
             /// Returns null until MoveNext first succeeds.
             /// </summary>
             CallBridge IEnumerator<CallBridge>.Current { get => (CallBridge)currentItem; }
-            void IEnumerator.Reset() => throw new System.NotSupportedException();
+            void IEnumerator.Reset() => throw new NotSupportedException();
             object IEnumerator.Current { get => currentItem; }
             public object Source;
-            private System.Collections.Generic.Dictionary<string, CallBridge>.ValueCollection.Enumerator valueEnumerator;
+            private Dictionary<string, CallBridge>.ValueCollection.Enumerator valueEnumerator;
             internal static void LogStep() {
                 Markers.YtB8OxVznZVMe();
             }
